@@ -1,0 +1,74 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Waits kinematic until fireworkReady is set, then flies up and blasts on a hit or after 0.9 s.
+/// </summary>
+public class fireworkScript : MonoBehaviour {
+
+    public static bool fireworkReady;
+    private Rigidbody2D mybody;
+    public float fireworkForce;
+    public GameObject fireworkTaileParticale;
+    public GameObject blastParticale;
+    bool canBlast;
+    Transform blastPosition;
+    public Color colour=Color.white;
+     private float relaeseTime;
+
+    // Use this for initialization
+    void Start () {
+        // Alpha 0 colour hides the sprite when it blasts.
+        colour.a = 0f;
+        mybody = GetComponent<Rigidbody2D>();
+        mybody.isKinematic = true;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (fireworkReady == true)
+        {
+            foireworkRelease();
+            mybody.AddForce(new Vector2(0, fireworkForce));
+            // Counts flight time only while the flag is set.
+            relaeseTime += Time.deltaTime;
+        }
+        // Reset after starting the blast so the timer triggers it once per launch.
+        if (relaeseTime >= 0.9f)
+        {
+            StartCoroutine(blast());
+            relaeseTime = 0f;
+        }
+    }
+
+    void foireworkRelease()
+    {
+        mybody.isKinematic = false;
+        fireworkTaileParticale.SetActive(true);
+        canBlast = true;
+    }
+
+    void OnCollisionEnter2D(Collision2D coll)
+    {
+        // Collisions count only after release; the struck object is destroyed.
+        if(coll.gameObject.GetComponent<Collider2D>() != null && canBlast == true)
+        {
+            gameObject.GetComponent<Collider2D>().isTrigger = true;
+            StartCoroutine(blast());
+            Destroy(coll.gameObject);
+        }
+    }
+
+    IEnumerator blast()
+    {
+        // Clearing the shared flag stops thrust and the timer; the object deactivates 0.6 s later.
+        fireworkReady = false;
+        blastParticale.SetActive(true);
+        gameObject.GetComponent<SpriteRenderer>().color = colour;
+        fireworkTaileParticale.SetActive(false);
+        yield return new WaitForSeconds(0.6f);
+        this.gameObject.SetActive(false);
+    }
+
+}
