@@ -118,7 +118,7 @@ namespace UnityEngine
         {
             try
             {
-                routine.dead = !routine.body.MoveNext();
+                if (!routine.body.MoveNext()) routine.dead = true;
             }
             catch (Exception e)
             {
