@@ -157,10 +157,10 @@ public class WorldTests : Level
         mountain.HG = Make("hg");
         Toucher("Rock", 10.9f);
         var lines = Solid("line", 20, 0).AddComponent<linematAnotherObject>();
-        (lines.whichObjKinm, lines.cannonBall) = (Held().gameObject, Held().gameObject);
-        var selected = Solid("selected", 30, 0).AddComponent<selectedObjkinematiFAlse>();
-        selected.whichObj = Held().gameObject;
-        Held().isKinematic = true;
+        Rigidbody2D whichObj = Held(), cannonBall = Held(), selectedBody = Held();
+        (lines.whichObjKinm, lines.cannonBall) = (whichObj.gameObject, cannonBall.gameObject);
+        Solid("selected", 30, 0).AddComponent<selectedObjkinematiFAlse>().whichObj = selectedBody.gameObject;
+        selectedBody.isKinematic = true;
         var colour = Solid("colour", 40, 0, trigger: true).AddComponent<ColurPlv23>();
         colour.whichDisableColourP = Make("colourP");
         var effector = Solid("effector", 50, 0).AddComponent<usedByEffectorFalseScript>();
@@ -170,7 +170,7 @@ public class WorldTests : Level
         hinge.useMotor = true;
         swing.whichOBj = Make("stone", 36);
         Run(0.04f);
-        Assert.False(lines.whichObjKinm.GetComponent<Rigidbody2D>().isKinematic == false || lines.cannonBall.GetComponent<Rigidbody2D>().isKinematic == false);
+        Assert.True(whichObj.isKinematic && cannonBall.isKinematic && selectedBody.isKinematic);
         Assert.True(hinge.useMotor);
         var players = new[] { Toucher("Player", 20.9f), Toucher("Player", 30.9f), Toucher("Player", 40.9f), Toucher("Player", 50.9f) };
         Toucher("Rock", 19.1f, trigger: true);
@@ -178,8 +178,7 @@ public class WorldTests : Level
         Run(0.04f);
         Assert.Equal(7, rockmass.mass);
         Assert.False(mountain.HG.activeSelf || colour.whichDisableColourP.activeSelf || effector.GetComponent<BoxCollider2D>().usedByEffector || hinge.useMotor);
-        Assert.False(lines.whichObjKinm.GetComponent<Rigidbody2D>().isKinematic || lines.cannonBall.GetComponent<Rigidbody2D>().isKinematic);
-        Assert.False(selected.whichObj.GetComponent<Rigidbody2D>().isKinematic);
+        Assert.False(whichObj.isKinematic || cannonBall.isKinematic || selectedBody.isKinematic);
         players[3].transform.position = new Vector3(80, 0, 0);
         Engine.Frame();
         Assert.True(effector.GetComponent<BoxCollider2D>().usedByEffector);

@@ -82,7 +82,7 @@ namespace UnityEngine
         static void Broadcast(string message)
         {
             foreach (var script in Scripts())
-                if (script.started && script.enabled && !script.Gone && script.gameObject.activeInHierarchy) Send(script, message);
+                if (script.started && script.enabled && script.gameObject.activeInHierarchy) Send(script, message);
         }
 
         internal static MethodInfo Find(Type type, string name) =>
