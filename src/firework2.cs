@@ -23,6 +23,7 @@ public class firework2 : MonoBehaviour {
         colour.a = 0f;
         mybody = GetComponent<Rigidbody2D>();
         mybody.isKinematic = true;
+        fireworkReady2 = false;
 	}
 	
 	// Update is called once per frame

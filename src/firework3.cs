@@ -25,6 +25,7 @@ public class firework3 : MonoBehaviour
         colour.a = 0f;
         mybody = GetComponent<Rigidbody2D>();
         mybody.isKinematic = true;
+        fireworkReady3 = false;
     }
 
     // Update is called once per frame

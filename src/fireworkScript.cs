@@ -23,6 +23,7 @@ public class fireworkScript : MonoBehaviour {
         colour.a = 0f;
         mybody = GetComponent<Rigidbody2D>();
         mybody.isKinematic = true;
+        fireworkReady = false;
 	}
 	
 	// Update is called once per frame

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Player controller; touch buttons set flags, the keyboard is read directly, and both add forces
-/// in FixedUpdate.
+/// Player controller; touch buttons and the jump key (read in Update) set flags, the walk keys are
+/// read directly, and both add forces in FixedUpdate.
 /// </summary>
 public class playerScript : MonoBehaviour
 {
@@ -15,7 +15,7 @@ public class playerScript : MonoBehaviour
     private bool isGrounded;
     [SerializeField]
     private bool isspclTag;
-    private bool moveLeft, moveRight, DoJump;
+    private bool moveLeft, moveRight, DoJump, keyJump;
     public Animator anim;
     public Transform gcheck, gcheck1;
     /// <summary>
@@ -55,6 +55,11 @@ public class playerScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // A key press lasts one frame, so it is kept here for the next FixedUpdate.
+        if (Input.GetKeyDown(KeyCode.Space))
+        {
+            keyJump = true;
+        }
         // Runs once per death: spawn particles, hide the player, notify the controller, then clear
         // the flag.
         if (isDied)
@@ -217,8 +222,9 @@ public class playerScript : MonoBehaviour
 
         }
 
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (keyJump)
         {
+            keyJump = false;
             if (isGrounded || isspclTag)
             {
                 isGrounded = false;

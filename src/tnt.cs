@@ -37,7 +37,7 @@ public class tnt : MonoBehaviour
 
 	void OnTriggerEnter2D (Collider2D coll)
 	{
-		if (coll.tag == "Player" || coll.tag == "Enemy" && timeTiInst == true) {
+		if ((coll.tag == "Player" || coll.tag == "Enemy") && timeTiInst == true) {
 			StartCoroutine ("TNTshoot");
 		}
 	}

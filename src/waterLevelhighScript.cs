@@ -3,13 +3,14 @@ using UnityEngine;
 public class waterLevelhighScript : MonoBehaviour
 {
     /// <summary>
-    /// Static flag shared by every instance; while it is true the water keeps rising.
+    /// Static flag shared by every instance; while it is true the water keeps rising. Each level
+    /// starts with it cleared.
     /// </summary>
     public static bool waterUp;
 
     void Start()
     {
-        
+        waterUp = false;
     }
 
     void Update()

@@ -4,7 +4,7 @@ public class woodLEvelUp : MonoBehaviour {
 
 	public static bool woodSwitch;
 	void Start () {
-		
+		woodSwitch = false;
 	}
 	
 	void Update () {

@@ -54,7 +54,7 @@ public class PlayerTests : Level
         var player = Player();
         Run(0.1f);
         Input.PressKey(KeyCode.Space);
-        Engine.Frame();
+        Run(0.04f);
         Assert.True(Velocity(player).y > 10);
         Run(3);
         Assert.InRange(player.transform.position.y, 0.45f, 0.55f);
@@ -70,12 +70,12 @@ public class PlayerTests : Level
         var player = Player(y: 10, ground: false);
         Run(0.1f);
         Input.PressKey(KeyCode.Space);
-        Engine.Frame();
+        Run(0.04f);
         Assert.True(Velocity(player).y < 0);
         Solid("ledge", 0.9f, player.transform.position.y, "specialtag");
         Engine.Frame();
         Input.PressKey(KeyCode.Space);
-        Engine.Frame();
+        Run(0.04f);
         Assert.True(Velocity(player).y > 10);
     }
 

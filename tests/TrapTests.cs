@@ -179,9 +179,13 @@ public class TrapTests : Level
     [Fact]
     public void Firework3AndFireworkScriptBlastByThemselvesAfter0_9Seconds()
     {
+        // Left set by an earlier run of the level.
+        firework2.fireworkReady2 = firework3.fireworkReady3 = fireworkScript.fireworkReady = true;
+        var rocket2 = Firework<firework2>(20);
         var rocket3 = Firework<firework3>(0);
         var rocket = Firework<fireworkScript>(10);
         Run(0.1f);
+        Assert.False(rocket2.fireworkTaileParticale.activeSelf || rocket3.fireworkTaileParticale.activeSelf || rocket.fireworkTaileParticale.activeSelf);
         firework3.fireworkReady3 = fireworkScript.fireworkReady = true;
         Run(0.88f);
         Assert.True(rocket3.fireworkTaileParticale.activeSelf && rocket.fireworkTaileParticale.activeSelf);

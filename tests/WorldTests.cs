@@ -114,8 +114,8 @@ public class WorldTests : Level
     [Fact]
     public void ThePumpRaisesTheWaterAndTheWoodRisesAndThingsSplash()
     {
-        waterLevelhighScript.waterUp = false;
-        woodLEvelUp.woodSwitch = false;
+        // Left set by an earlier run of the level.
+        waterLevelhighScript.waterUp = woodLEvelUp.woodSwitch = true;
         Player();
         var pump = Solid("pump", 1, 0.5f).AddComponent<waterPumpSwitch>();
         pump.gameObject.AddComponent<Animator>();
@@ -126,7 +126,7 @@ public class WorldTests : Level
         pool.WatereffeX = Prefab("splash");
         Run(0.9f);
         Assert.Equal("wayerPumpOn", pump.GetComponent<Animator>().state);
-        Assert.Equal(298, pump.proWaterWave.transform.position.x);
+        Assert.Equal((298f, 118f), (pump.proWaterWave.transform.position.x, wood.transform.position.x));
         Run(1.14f);
         Assert.Equal(299.5f, pump.proWaterWave.transform.position.x, 1);
         woodLEvelUp.woodSwitch = true;
