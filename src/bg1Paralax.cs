@@ -76,9 +76,8 @@ public class bg1Paralax : MonoBehaviour
     /// </summary>
     private void scrollLeft()
     {
-        int lastRight = rightIndex;
         // Built from Vector3.right, so the tile's world y and z become 0.
-        layers[rightIndex].position = Vector3.right * (layers[leftIndex].position.x - backgroundSize); ;
+        layers[rightIndex].position = Vector3.right * (layers[leftIndex].position.x - backgroundSize);
         leftIndex = rightIndex;
         rightIndex--;
         if (rightIndex < 0)
@@ -93,7 +92,6 @@ public class bg1Paralax : MonoBehaviour
     /// </summary>
     private void scrollRight()
     {
-        int lastLeft = leftIndex;
         layers[leftIndex].position = Vector3.right * (layers[rightIndex].position.x + backgroundSize);
         rightIndex = leftIndex;
         leftIndex++;
