@@ -25,25 +25,24 @@ public class trainTestScript : MonoBehaviour {
 	void WithForLoop()
 	{
 		gameObject.transform.position = new Vector3 (230.9f,2.3f,0.25f);
-		int a = this.transform.childCount;
-		for(int i=0;i<a;i++)
+		for(int i=0;i<this.transform.childCount;i++)
 		{
 			print("For loop: "+ this.transform.GetChild(i).transform.position);
 			childT [i].transform.position = this.transform.GetChild (i).transform.position;
 		}
 	}
 	/// <summary>
-	/// Counts every descendant of a, not a itself; two children with one child each gives 4.
+	/// Counts every descendant of parent, not parent itself; two children with one child each gives 4.
 	/// </summary>
-	int CountChildren(Transform a)
+	int CountChildren(Transform parent)
 	{
-		int b =0;
-		foreach(Transform c in a)
+		int count =0;
+		foreach(Transform child in parent)
 		{
-			print("Child: "+ c.position);
-			b++;
-			b+=CountChildren(c);
+			print("Child: "+ child.position);
+			count++;
+			count+=CountChildren(child);
 		}
-		return b;
+		return count;
 	}
 }
