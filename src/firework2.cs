@@ -31,13 +31,13 @@ public class firework2 : MonoBehaviour {
         // While the static flag is true the body is released and pushed up each frame.
         if (fireworkReady2 == true)
         {
-            foireworkRelease();
+            fireworkRelease();
             mybody.AddForce(new Vector2(0, fireworkForce));
            
         }
     }
 
-    void foireworkRelease()
+    void fireworkRelease()
     {
         mybody.isKinematic = false;
         fireworkTaileParticale.SetActive(true);

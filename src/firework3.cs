@@ -16,7 +16,7 @@ public class firework3 : MonoBehaviour
     bool canBlast;
     Transform blastPosition;
     public Color colour = Color.white;
-    private float relaeseTime;
+    private float releaseTime;
 
     // Use this for initialization
     void Start()
@@ -33,21 +33,21 @@ public class firework3 : MonoBehaviour
     {
         if (fireworkReady3 == true)
         {
-            foireworkRelease();
+            fireworkRelease();
             mybody.AddForce(new Vector2(0, fireworkForce));
             // Counts flight time only while the flag is set.
-            relaeseTime += Time.deltaTime;
+            releaseTime += Time.deltaTime;
 
         }
         // Reset after starting the blast so the timer triggers it once per launch.
-        if (relaeseTime >= 0.9f)
+        if (releaseTime >= 0.9f)
         {
             StartCoroutine(blast());
-            relaeseTime = 0f;
+            releaseTime = 0f;
         }
     }
 
-    void foireworkRelease()
+    void fireworkRelease()
     {
         mybody.isKinematic = false;
         fireworkTaileParticale.SetActive(true);

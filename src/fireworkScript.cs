@@ -15,7 +15,7 @@ public class fireworkScript : MonoBehaviour {
     bool canBlast;
     Transform blastPosition;
     public Color colour=Color.white;
-     private float relaeseTime;
+     private float releaseTime;
 
     // Use this for initialization
     void Start () {
@@ -30,20 +30,20 @@ public class fireworkScript : MonoBehaviour {
 	void Update () {
         if (fireworkReady == true)
         {
-            foireworkRelease();
+            fireworkRelease();
             mybody.AddForce(new Vector2(0, fireworkForce));
             // Counts flight time only while the flag is set.
-            relaeseTime += Time.deltaTime;
+            releaseTime += Time.deltaTime;
         }
         // Reset after starting the blast so the timer triggers it once per launch.
-        if (relaeseTime >= 0.9f)
+        if (releaseTime >= 0.9f)
         {
             StartCoroutine(blast());
-            relaeseTime = 0f;
+            releaseTime = 0f;
         }
     }
 
-    void foireworkRelease()
+    void fireworkRelease()
     {
         mybody.isKinematic = false;
         fireworkTaileParticale.SetActive(true);
