@@ -34,16 +34,16 @@ public class ArrowUp : MonoBehaviour
         // fade).
         if (coll.gameObject.GetComponent<Collider2D>() != null)
         {
-            StartCoroutine(forDestory());
+            StartCoroutine(forDestroy());
         }
     }
-    IEnumerator forDestory()
+    IEnumerator forDestroy()
     {
        yield return new WaitForSeconds(0.5f);
         anim.Play("ammoFadeout");
         yield return new WaitForSeconds(0.7f);
         Destroy(transform.gameObject);
-        StartCoroutine(forDestory());
+        StartCoroutine(forDestroy());
     }
 
 

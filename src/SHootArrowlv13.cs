@@ -12,7 +12,7 @@ public class SHootArrowlv13 : MonoBehaviour {
 	}
 
 	void Start () {
-		StartCoroutine (shootting ());
+		StartCoroutine (shooting ());
 	}
 	
 
@@ -23,12 +23,12 @@ public class SHootArrowlv13 : MonoBehaviour {
 	/// <summary>
 	/// Repeats by starting a new copy of itself, so shots come every waitSeconds plus 0.5 s.
 	/// </summary>
-	IEnumerator shootting(){
+	IEnumerator shooting(){
 		yield return new WaitForSeconds (waitSeconds);
 		anim.Play("mShoot");
 		yield return new WaitForSeconds (0.5f);
 			anim.Play ("mIdle");
 		Instantiate (arrowToShoot, shootPos.position,Quaternion.identity);
-		StartCoroutine (shootting ());
+		StartCoroutine (shooting ());
 	}
 }

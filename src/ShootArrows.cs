@@ -14,7 +14,7 @@ public class ShootArrows : MonoBehaviour {
     }
     // Use this for initialization
     void Start () {
-        StartCoroutine(shootting());
+        StartCoroutine(shooting());
 	}
 	
 	// Update is called once per frame
@@ -25,7 +25,7 @@ public class ShootArrows : MonoBehaviour {
     /// <summary>
     /// Loops forever: wait waitSeconds, play shoot for 0.5 s, then sound and spawn an arrow.
     /// </summary>
-    IEnumerator shootting()
+    IEnumerator shooting()
     {
         yield return new WaitForSeconds(waitSeconds);
         anim.Play("mShoot");
@@ -34,6 +34,6 @@ public class ShootArrows : MonoBehaviour {
         // Needs an AudioSource on this object.
         audi.Play();
         Instantiate(arrowToShoot,transform.position,Quaternion.identity);
-        StartCoroutine(shootting());
+        StartCoroutine(shooting());
     }
 }

@@ -3,13 +3,13 @@ using UnityEngine;
 public class cannonForce : MonoBehaviour
 {
     public int forcX;
-    Rigidbody2D mybo;
+    Rigidbody2D myBody;
     // Use this for initialization
     void Start()
     {
-        mybo = GetComponent<Rigidbody2D>();
+        myBody = GetComponent<Rigidbody2D>();
         // One push at spawn; the sign of forcX sets the direction.
-        mybo.AddForce(new Vector2(forcX, 0f));
+        myBody.AddForce(new Vector2(forcX, 0f));
 
     }
 

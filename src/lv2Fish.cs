@@ -41,7 +41,7 @@ public class lv2Fish : MonoBehaviour {
             myBody.isKinematic = false;
             // Cleared at once so one raise starts one attack.
             TimeToCatch = false;
-            StartCoroutine(Timefrattack());
+            StartCoroutine(TimeForAttack());
         }
 
     }
@@ -68,7 +68,7 @@ public class lv2Fish : MonoBehaviour {
         }
     }
 
-    IEnumerator Timefrattack()
+    IEnumerator TimeForAttack()
     {
         attackPlz = true;
         // Shown at timeToUp during the 0.3 s attack animation, then moved to this object's

@@ -30,7 +30,7 @@ public class playerScript : MonoBehaviour
 
     void Awake()
     {
-        InitializeVaribles();
+        InitializeVariables();
         makeInstance();
         anim = GetComponent<Animator>();
         // A new AudioSource is added at runtime and replaces any reference set in the inspector.
@@ -89,7 +89,7 @@ public class playerScript : MonoBehaviour
 
     }
 
-    private void InitializeVaribles()
+    private void InitializeVariables()
     {
         myBody = GetComponent<Rigidbody2D>();
     }

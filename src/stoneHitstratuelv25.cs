@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class stoneHitstratuelv25 : MonoBehaviour {
-	private FixedJoint2D fixedd;
-	private Rigidbody2D bbody;
+	private FixedJoint2D fixedJoint;
+	private Rigidbody2D myBody;
 	void Awake () {
-		fixedd = GetComponent<FixedJoint2D> ();
-		bbody = GetComponent<Rigidbody2D> ();
+		fixedJoint = GetComponent<FixedJoint2D> ();
+		myBody = GetComponent<Rigidbody2D> ();
 	}
 
 	void Start () {
@@ -21,8 +21,8 @@ public class stoneHitstratuelv25 : MonoBehaviour {
 
 	IEnumerator OnCollisionEnter2D(Collision2D coll){
 		if (coll.gameObject.tag == "Ammo") {
-			bbody.freezeRotation = false; 
-			fixedd.connectedBody = bbody;
+			myBody.freezeRotation = false; 
+			fixedJoint.connectedBody = myBody;
 			// WaitForSeconds uses scaled time: 0.5 s at 0.3 lasts about 1.7 s real, 0.2 s at 1.5
 			// about 0.13 s.
 			Time.timeScale = 0.3f;
